@@ -1,0 +1,10 @@
+using LorleFen.Ppcm.Statistics;
+
+namespace LorleFen.Ppcm.WinHelper {
+  #region class PpcmWinHelper
+
+  partial class PpcmWinHelper: IPpcmWinHelper {}
+
+  #endregion
+
+}
