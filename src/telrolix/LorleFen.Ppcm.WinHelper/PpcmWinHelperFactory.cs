@@ -83,8 +83,7 @@ namespace LorleFen.Ppcm.WinHelper {
     #region IPpcmWinHelperFactory Members
 
     IPpcmWinHelper IPpcmWinHelperFactory.CreatePpcmWinHelper() {
-      IPpcmWinHelper result = new PpcmWinHelper();
-      return result;
+      return new PpcmWinHelper();
     }
 
     #endregion
