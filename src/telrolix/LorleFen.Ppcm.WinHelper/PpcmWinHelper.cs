@@ -1,5 +1,3 @@
-using LorleFen.Ppcm.Statistics;
-
 namespace LorleFen.Ppcm.WinHelper {
   #region class PpcmWinHelper
 
